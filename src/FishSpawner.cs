@@ -78,12 +78,12 @@ public class FishSpawner : SingletonMono<FishSpawner> {
         }
     }
     /// <summary>
-    /// Spawns only IDs whose DeepMin lies in the range (oldDeep, newDeep]. For example, going from
-    /// 100 to 150 spawns a fish with DeepMin 150 but not one with 100.
+    /// Spawns only IDs whose reach, DeepMin - 10 as at startup, lies in the range (oldDeep, newDeep].
+    /// For example, going from 100 to 150 spawns a fish with DeepMin 160 but not one with 110.
     /// </summary>
     public void CLoneFishAfterUpdateDeep(uint oldDeep, uint newDeep) {
         for (int i = 0; i < ListFish.Count; i++) {
-            var deep = SingletonTable<FishTable, FishData>.Instance.DeepMin(ListFish[i]);
+            var deep = SingletonTable<FishTable, FishData>.Instance.DeepMin(ListFish[i]) - 10;
             if (deep > oldDeep && deep <= newDeep) {
                 StartCoroutine(CloneFishAfterUpdateDeepCoroutine(ListFish[i]));
             }
@@ -331,11 +331,11 @@ public class FishSpawner : SingletonMono<FishSpawner> {
             List<FishObject> goodList = FishObjectsCommon.FindAll(delegate (FishObject fishObject) { return fishObject.ID == id; });
             int randomNum = Random.Range(0, goodList.Count);
             // Random.Range(0, 0) gives 0, but an empty list then gives lastIndex -1 and the clamp
-            // yields -1.
+            // yields -1, so an empty list gets no roll.
             randomNum = CheckOutOfRange(randomNum, goodList.Count - 1);
             // Rate is a percent. For example, a Rate of 30 turns a fish golden when the roll is 0
             // to 29, so 30 of 100 rolls succeed.
-            if (Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
+            if (goodList.Count > 0 && Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
                 goodList[randomNum].SetGolden();
             }
         }
@@ -346,7 +346,7 @@ public class FishSpawner : SingletonMono<FishSpawner> {
             List<FishObject> goodList = FishObjectsRare.FindAll(delegate (FishObject fishObject) { return fishObject.ID == id; });
             int randomNum = Random.Range(0, goodList.Count);
             randomNum = CheckOutOfRange(randomNum, goodList.Count - 1);
-            if (Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
+            if (goodList.Count > 0 && Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
                 goodList[randomNum].SetGolden();
             }
         }
@@ -356,7 +356,7 @@ public class FishSpawner : SingletonMono<FishSpawner> {
             List<FishObject> goodList = FishObjectsEpic.FindAll(delegate (FishObject fishObject) { return fishObject.ID == id; });
             int randomNum = Random.Range(0, goodList.Count);
             randomNum = CheckOutOfRange(randomNum, goodList.Count - 1);
-            if (Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
+            if (goodList.Count > 0 && Random.Range(0, 100) < SingletonTable<FishTable, FishData>.Instance.Rate(id)) {
                 goodList[randomNum].SetGolden();
             }
         }

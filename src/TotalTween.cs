@@ -35,6 +35,7 @@ public class TotalTween : SingletonMono<TotalTween> {
     }
 
     public void CleanText() {
+        StopAllCoroutines();
         if (ThisTweener != null)
             ThisTweener.Kill();
         RectTransformTotalTween.localScale = Vector3.one;
@@ -63,6 +64,8 @@ public class TotalTween : SingletonMono<TotalTween> {
         // up to the new total.
         RealSum *= 2;
         RectTransformTotalTween.DOScale(Vector3.one * 1.5f, 0.25f);
+        if (ThisTweener != null)
+            ThisTweener.Kill();
         ThisTweener = DOTween.To(() => Sum,
             x => Sum = x,
             RealSum,
@@ -74,7 +77,9 @@ public class TotalTween : SingletonMono<TotalTween> {
     private IEnumerator DelayTween() {
         yield return new WaitForSeconds(0.5f);
         RectTransformTotalTween.DOScale(Vector3.one * 1.5f, 0.25f);
-        // ThisTweener keeps only the latest tween, so CleanText can kill only that one.
+        // The earlier counter tween is killed first, so only one writes Sum and CleanText kills it.
+        if (ThisTweener != null)
+            ThisTweener.Kill();
         ThisTweener = DOTween.To(() => Sum,
             x => Sum = x,
             RealSum,

@@ -101,6 +101,9 @@ namespace UnityEngine {
         public void StartCoroutine(IEnumerator routine) {
             EngineLoop.Step(new EngineLoop.Coroutine { Owner = this, Body = routine });
         }
+        public void StopAllCoroutines() {
+            EngineLoop.Stop(this);
+        }
     }
 
     public class TextAsset : Object {
@@ -168,6 +171,9 @@ namespace UnityEngine {
             Coroutines.Clear();
         }
 
+        internal static void Stop(MonoBehaviour owner) {
+            Coroutines.RemoveAll(coroutine => coroutine.Owner == owner);
+        }
         internal static void Call(MonoBehaviour behaviour, string method) {
             behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, null);
         }

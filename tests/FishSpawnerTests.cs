@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -70,13 +71,31 @@ public class FishSpawnerTests : SceneTest {
         Assert.False(Singleton<PlayerDataSystem>.Instance.GetFishObjectRareSave()["Fish8"].IsCD_Finish());
         Assert.Equal(4, FishNames("Fish8").Length);
         Assert.Equal(3, FishNames("Fish25").Length);
+
+        // Both Fish25 slots are taken, its fish are caught and its cooldown ends: twenty respawns
+        // roll for a golden Fish25 (Rate 50) with none to pick, and none may end with an error.
+        Singleton<PlayerDataSystem>.Instance.IsOpenGolden = true;
+        Singleton<PlayerDataSystem>.Instance.GetFishObjectEpicSave()["Fish25"].State = new List<byte> { 1, 1 };
+        Spawner.FishObjectsEpic.ForEach(fish => UnityEngine.Object.Destroy(fish.gameObject));
+        Spawner.CloneFishAfterTotal(new List<string> { "Fish25" });
+        Singleton<PlayerDataSystem>.Instance.GetFishObjectEpicSave()["Fish25"].CDEndTicks = 0;
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        for (int i = 0; i < 20; i++) {
+            Spawner.CloneFishAfterTotal(new List<string>());
+        }
+        RunSeconds(1);
+        Console.SetOut(console);
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
     public void CloneFishAfterUpdateDeepSpawnsOnlyTheNewlyReachedFish() {
-        StartGame(100);
+        // Fish12 (DeepMin 120) is within reach at 115 and came at the start: it does not come again.
+        StartGame(115);
         SingletonMono<GameSystem>.Instance.Deep = 260;
-        Spawner.CLoneFishAfterUpdateDeep(100, 260);
+        Spawner.CLoneFishAfterUpdateDeep(115, 260);
         RunSeconds(1);
         Assert.Equal(3, FishNames("Fish10").Length);
         Assert.Equal(3, FishNames("Fish12").Length);
