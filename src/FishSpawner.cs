@@ -28,7 +28,6 @@ public class FishSpawner : SingletonMono<FishSpawner> {
     /// per ID, and the lists fill in no fixed order across IDs.
     /// </summary>
     private void CloneFishAwake() {
-        float startTime = Time.time;
         for (int i = 0; i < ListFish.Count; i++) {
             if (PlayerPrefsManager.IsNewData) {
                 StartCoroutine(CloneFishAwakeNewGame(ListFish[i]));
